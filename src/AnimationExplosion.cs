@@ -26,9 +26,9 @@ public class AnimationExplosion : MonoBehaviour {
 	
 		SetSpriteAnimation(colCount, rowCount, rowNumber, colNumber, totalCells, fps);
 
-		// Destroys the root after row 0 reaches a horizontal offset above 0.75, i.e. the fourth
+		// Destroys the root once row 0 reaches a horizontal offset of 0.75, i.e. the fourth
 		// column of a 4-column sheet.
-		if (rowNumber == 0 && offset.x > 0.75) {
+		if (rowNumber == 0 && offset.x >= 0.75f) {
 			transform.root.SendMessage ("OnDestroySelf");		
 		}
 	}

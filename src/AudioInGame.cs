@@ -80,4 +80,33 @@ public class AudioInGame : MonoBehaviour {
 	public void OnSetStop(){
 		audioGame.Stop();
 	}
+
+	void CallClickAudio(){
+		OnSetClip(1);
+		OnSetHasPlay();
+	}
+
+	void CallClick2Audio(){
+		OnSetClip(2);
+		OnSetHasPlay();
+	}
+
+	void INeedAudioSk(){
+		CallClickAudio();
+	}
+
+	void INeedAudioFoodItem(){
+		CallClickAudio();
+	}
+
+	/// <summary>
+	/// Sent every unpaused frame; UnPause leaves music that is already playing alone.
+	/// </summary>
+	void OnAudioResumed(){
+		audioGame.UnPause();
+	}
+
+	void OnAudioPaused(){
+		audioGame.Pause();
+	}
 }

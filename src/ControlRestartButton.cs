@@ -11,7 +11,7 @@ public class ControlRestartButton : MonoBehaviour {
     {
         GetComponent<GUITexture>().color = new Color(0.5f, 0.5f, 0.5f, 0.0f);
         // The scene reloads as soon as the touch begins, without waiting for release.
-        Application.LoadLevel("InMode");
+        Application.LoadLevel("InGame");
     }
     
 }

@@ -14,7 +14,10 @@ public class ShakeCamera : MonoBehaviour {
 
 	}
 
+	private Vector3 originalPos;
+
 	void OnEnable () {
+		originalPos = camTransform.localPosition;
 	}
 
 	/// <summary>
@@ -32,11 +35,11 @@ public class ShakeCamera : MonoBehaviour {
 
 
 
-		// Vibrates every frame while shaking and moves the camera cumulatively, so the offset is
-		// not reset when shaking ends.
+		// Vibrates every frame while shaking and moves the camera around its place, where it goes
+		// back when shaking ends.
 		if (shake > 0) {
 			GameObject.Find ("VirateController").SendMessage ("OnCallVibrate");
-			camTransform.localPosition = camTransform.localPosition + Random.insideUnitSphere * shakeAmount;
+			camTransform.localPosition = originalPos + Random.insideUnitSphere * shakeAmount;
 
 
 			shake -= Time.deltaTime * decreaseFactor;
@@ -45,6 +48,7 @@ public class ShakeCamera : MonoBehaviour {
 
 			
 			shake = 0f;
+			camTransform.localPosition = originalPos;
 		}
 	}
 }

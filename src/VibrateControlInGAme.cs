@@ -4,7 +4,7 @@ public class VibrateControlInGAme : MonoBehaviour {
 	private bool hasVibrate;
 
 	/// <summary>
-	/// Vibration stays off unless the "vibrate" key holds 1.
+	/// With no saved value, vibration is on, as ControlVibrate shows it.
 	/// </summary>
 	void Start () {
 		if (PlayerPrefs.HasKey("vibrate")){
@@ -13,6 +13,8 @@ public class VibrateControlInGAme : MonoBehaviour {
 			}  else {
 				hasVibrate = false;
 			}
+		}else{
+			hasVibrate = true;
 		}
 	}
 	
