@@ -101,9 +101,7 @@ namespace UnityEngine {
 		public void SendMessage(string methodName, object value = null) { gameObject.SendMessage(methodName, value); }
 	}
 
-	public class Behaviour : Component {
-		public bool enabled = true;
-	}
+	public class Behaviour : Component { }
 
 	public class MonoBehaviour : Behaviour { }
 
@@ -159,13 +157,11 @@ namespace UnityEngine {
 	public class AudioSource : Behaviour {
 		public AudioClip clip;
 		public bool mute;
-		public bool playOnAwake = true;
 		public bool isPlaying { get; private set; }
 		/// <summary>How often Play was called, for reading back.</summary>
 		public int playCount;
 		private bool paused;
 
-		void Awake() { if (playOnAwake && clip != null) Play(); }
 		public void Play() { isPlaying = true; paused = false; playCount++; }
 		public void Stop() { isPlaying = paused = false; }
 		public void Pause() { if (isPlaying) { paused = true; isPlaying = false; } }
@@ -189,7 +185,6 @@ namespace UnityEngine {
 			return (float)Math.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z);
 		}
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { return a + (b - a) * Math.Clamp(t, 0f, 1f); }
-		public override string ToString() { return string.Format("({0:F2}, {1:F2}, {2:F2})", x, y, z); }
 	}
 
 	public struct Rect {

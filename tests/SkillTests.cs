@@ -43,9 +43,8 @@ public class SkillTests : SceneTest {
 	}
 
 	[Fact]
-	public void BossSkillFliesToElevenIgnoringOnDestroySelfAndTakesItsAnimationMessages() {
+	public void BossSkillFliesToElevenIgnoringOnDestroySelfAndItsAnimationEndsRowZero() {
 		var skill = Effect(typeof(ControllSkillDragon), typeof(AnimationSkillBoss), out var graphic);
-		graphic.GetComponent<AnimationSkillBoss>().hasEnd = true;
 		Engine.Frames(10);
 		skill.SendMessage("OnDestroySelf");
 		Assert.Equal(2.5f, skill.transform.position.x);
@@ -59,7 +58,12 @@ public class SkillTests : SceneTest {
 		Assert.Equal(new Vector2(0.5f, 0.5f), Offset(graphic));
 		FramesUntil(() => !skill, 40);
 		Assert.Equal(11f, skill.transform.position.x);
-		Assert.Empty(Engine.log);
+
+		var ending = Effect(typeof(ControlExplosion), typeof(AnimationSkillBoss), out var endGraphic);
+		endGraphic.GetComponent<AnimationSkillBoss>().hasEnd = true;
+		Engine.Frames(3);
+		Assert.True(ending);
+		FramesUntil(() => !ending, 20);
 	}
 
 	[Fact]
