@@ -84,6 +84,7 @@ static class Program {
 		exit.SetActive(true);
 
 		var item = Make("Coin");
+		item.AddComponent<Collider>();
 		var point = item.AddComponent<ControllItemPoint>();
 		point.type = "coin";
 		point.score = 5;

@@ -15,7 +15,6 @@ public class ControlResumeButton : MonoBehaviour
     void OnTouchBegan()
     {
         GetComponent<GUITexture>().color = new Color(0.5f, 0.5f, 0.5f, 0.0f);
-        GameObject.Find("AudioController").SendMessage("CallClick2Audio");
     }
     void OnTouchEnded()
     {

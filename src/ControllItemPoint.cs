@@ -29,7 +29,8 @@ public class ControllItemPoint : MonoBehaviour {
             GameObject.Find("GameManagement").SendMessage("OnSetItemPoint", type);
             GameObject.Find("GameManagement").SendMessage("OnAddScores", score);
             // Row 1 of the graphic plays the pickup animation; the item itself is only removed by
-            // OnDestroySelf.
+            // OnDestroySelf, so its collider is turned off to collect it once.
+            GetComponent<Collider>().enabled = false;
             graphic.SendMessage("OnSetRowNumber", 1);
         }
     }

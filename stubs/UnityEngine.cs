@@ -130,7 +130,9 @@ namespace UnityEngine {
 
 	public class Camera : Behaviour { }
 
-	public class Collider : Component { }
+	public class Collider : Component {
+		public bool enabled = true;
+	}
 
 	public class Renderer : Component {
 		public Material material = new Material();

@@ -100,7 +100,7 @@ public class InGameTests : SceneTest {
 
 	[Fact]
 	public void ScoreItemIsCollectedAndRemovedAfterItsPickupAnimation() {
-		var item = Make("Item", null, typeof(ControllItemPoint), typeof(ControlPositionItems));
+		var item = Make("Item", null, typeof(Collider), typeof(ControllItemPoint), typeof(ControlPositionItems));
 		var graphic = Make("Graphic", item, typeof(Renderer), typeof(AnimationItems), typeof(OpacityItem));
 		item.GetComponent<ControllItemPoint>().graphic = graphic;
 		item.GetComponent<ControllItemPoint>().type = "coin";
