@@ -1,7 +1,9 @@
+using UnityEngine;
+
 /// <summary>
 /// Controls animation waves skill of hero
 /// </summary>
-public class AnimationWaveSkill : UnityEngine.MonoBehaviour
+public class AnimationWaveSkill : MonoBehaviour
 {
 
     public int colCount = 4;            
@@ -11,7 +13,7 @@ public class AnimationWaveSkill : UnityEngine.MonoBehaviour
     public int totalCells = 4;          
     public int fps = 10;                
     public bool hasChange;              
-    private UnityEngine.Vector2 offset; 
+    private Vector2 offset; 
     private float currentTime;          
     private float lastTime;             
     private bool callOne;               
@@ -21,7 +23,7 @@ public class AnimationWaveSkill : UnityEngine.MonoBehaviour
         /*
          * Update current time since last update
          */
-        currentTime = UnityEngine.Time.time - lastTime;
+        currentTime = Time.time - lastTime;
         /*
          * Update sprite animation
          */
@@ -47,7 +49,7 @@ public class AnimationWaveSkill : UnityEngine.MonoBehaviour
     {
         // Starting the clock 0.15 seconds back makes the first frame land partway into the cycle;
         // at 10 fps that is frame index 1, not 0.
-        lastTime = UnityEngine.Time.time - 0.15f;
+        lastTime = Time.time - 0.15f;
     }
     /// <summary>
     /// Sets the row number.
@@ -57,7 +59,7 @@ public class AnimationWaveSkill : UnityEngine.MonoBehaviour
     {
         // Switching rows also restarts the clock 0.25 seconds back, so the new row begins at frame
         // 2 when fps is 10.
-        lastTime = UnityEngine.Time.time - 0.25f;
+        lastTime = Time.time - 0.25f;
         rowNumber = numb;
     }
     /// <summary>
@@ -82,7 +84,7 @@ public class AnimationWaveSkill : UnityEngine.MonoBehaviour
         /*
          * Calculate index
          */
-        int index = (int)UnityEngine.Mathf.Floor(currentTime * fps);
+        int index = Mathf.FloorToInt(currentTime * fps);
         /*
          * Repeat when exhausting all cells
          */
@@ -90,10 +92,8 @@ public class AnimationWaveSkill : UnityEngine.MonoBehaviour
         /*
          * Size of every cell
          */
-        float sizeX = 1f / colCount;
         // With 4 columns and 4 rows each cell is 0.25 by 0.25 of the texture.
-        float sizeY = 1f / rowCount;
-        UnityEngine.Vector2 size = new UnityEngine.Vector2(sizeX, sizeY);
+        Vector2 size = new Vector2(1f / colCount, 1f / rowCount);
 
         /*
          * Split into row and column number
@@ -104,10 +104,10 @@ public class AnimationWaveSkill : UnityEngine.MonoBehaviour
         /*
          * Build offset and change texture offset
          */
-        offset = new UnityEngine.Vector2((uIndex + colNumber) * size.x, 1f - size.y - (vIndex + rowNumber) * size.y);
+        offset = new Vector2((uIndex + colNumber) * size.x, 1f - size.y - (vIndex + rowNumber) * size.y);
         // The offset field keeps this value because Update checks offset.x against 0.83 to end the
         // wave.
-        GetComponent<UnityEngine.Renderer>().material.SetTextureOffset("_MainTex", offset);
-        GetComponent<UnityEngine.Renderer>().material.SetTextureScale("_MainTex", size);
+        GetComponent<Renderer>().material.SetTextureOffset("_MainTex", offset);
+        GetComponent<Renderer>().material.SetTextureScale("_MainTex", size);
     }
 }

@@ -1,7 +1,9 @@
+using UnityEngine;
+
 /// <summary>
 /// Control blood boss
 /// </summary>
-public class ControlBloodBoss : UnityEngine.MonoBehaviour
+public class ControlBloodBoss : MonoBehaviour
 {	
 	/// <summary>
 	/// Deactive this instance.

@@ -36,6 +36,6 @@ public class OpacityItem : MonoBehaviour
 			}
 		}
 
-		this.GetComponent<Renderer>().material.color = new UnityEngine.Color(this.opc, this.opc, this.opc, this.opc);
+		this.GetComponent<Renderer>().material.color = new Color(this.opc, this.opc, this.opc, this.opc);
 	}
 }
