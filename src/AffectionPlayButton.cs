@@ -8,19 +8,19 @@ public class AffectionPlayButton : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		lastTime = Time.time;
-		speed = 1.5f;
-		chanceOpacity = true;
+		alpha = 1.5f;
+		fading = true;
 	}
 
-	void OnSetStopO(bool stopOx){
-		stopO = stopOx;
+	void OnSetStopO(bool stop){
+		stopped = stop;
 	}
 	public float cd;
 	private float currentTime;
 	private float lastTime;
-	private float speed;
-	private bool chanceOpacity;
-	private bool stopO = false;
+	private float alpha;
+	private bool fading;
+	private bool stopped = false;
 	// Update is called once per frame
 	void Update () {
 
@@ -30,20 +30,20 @@ public class AffectionPlayButton : MonoBehaviour {
 			lastTime = currentTime;
 
 			// The direction flips at each end; float steps may overshoot by one step.
-			if(speed <= 0.3f){
-				chanceOpacity = false;
-			}else if(speed >= 0.8f){
-				chanceOpacity = true;
+			if(alpha <= 0.3f){
+				fading = false;
+			}else if(alpha >= 0.8f){
+				fading = true;
 			}
 
-			if(chanceOpacity == false){
-				speed += 0.1f;
+			if(fading == false){
+				alpha += 0.1f;
 			}else{
-				speed -= 0.1f;
+				alpha -= 0.1f;
 			}
-			// When stopO is set the button stays fully transparent.
-			if(stopO == false)
-				GetComponent< GUITexture >().color = new Color(0.1f, 1f, 0.2f, speed);
+			// When stopped is set the button stays fully transparent.
+			if(stopped == false)
+				GetComponent< GUITexture >().color = new Color(0.1f, 1f, 0.2f, alpha);
 			else{
 				GetComponent< GUITexture >().color = new Color(0.5f, 0.5f, 0.5f, 0f);
 			}

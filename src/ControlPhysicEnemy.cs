@@ -5,18 +5,18 @@ public class ControlPhysicEnemy : MonoBehaviour {
 	public bool allowWall;
 
 	/// <summary>
-	/// ir and il both start at 1; their product turns negative only after exactly one side is
-	/// stomped.
+	/// rightSign and leftSign both start at 1; their product turns negative only after exactly one
+	/// side is stomped.
 	/// </summary>
 	bool hasStomp;
 
-	private int ir;
-	private int il;
+	private int rightSign;
+	private int leftSign;
 	
 	// Use this for initialization
 	void Start () {
-		ir = 1;
-		il = 1;
+		rightSign = 1;
+		leftSign = 1;
 	}
 
 	void OnTriggerExit(Collider other){
@@ -29,11 +29,11 @@ public class ControlPhysicEnemy : MonoBehaviour {
 	/// Both sides stomped makes the product positive again, so the foot check no longer destroys
 	/// the enemy.
 	/// </summary>
-	public void OnStomp(string g){
-		if (g == "right") {
-			ir = -1;		
-		} else if (g == "left"){
-			il = -1;
+	public void OnStomp(string side){
+		if (side == "right") {
+			rightSign = -1;		
+		} else if (side == "left"){
+			leftSign = -1;
 		}
 	}
 	
@@ -43,7 +43,7 @@ public class ControlPhysicEnemy : MonoBehaviour {
 	/// </summary>
 	void OnTriggerEnter(Collider other){
 		if (other.tag == "checkfoot") {
-			if(il*ir < 0)
+			if(leftSign*rightSign < 0)
 				transform.root.SendMessage("OnDestroyNow");
 		}
 		if (other.tag == "mele" || other.tag == "rotate"  ||  other.tag == "DarkPower"  ||  other.tag == "SummonSpider") {

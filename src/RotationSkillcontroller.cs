@@ -12,9 +12,9 @@ public class RotationSkillcontroller : MonoBehaviour {
 
 		durTime = Time.time;
 		startTime = Time.time;
-		t = this.transform.position;
+		startPosition = this.transform.position;
 		target = new Vector3(-6, 1, 0);
-		journeyLength = Vector3.Distance(t, target);
+		journeyLength = Vector3.Distance(startPosition, target);
 	}
 
 	public Transform endMarker;
@@ -22,7 +22,7 @@ public class RotationSkillcontroller : MonoBehaviour {
 	public float speed = 2.0F;
 	private float startTime;
 	private float journeyLength;
-	private Vector3 t;
+	private Vector3 startPosition;
 
 	private float durTime;
 
@@ -57,8 +57,8 @@ public class RotationSkillcontroller : MonoBehaviour {
 				sinceTime = true;
 
 		startTime = Time.time;
-		t = this.transform.position;
-		journeyLength = Vector3.Distance(t, target);
+		startPosition = this.transform.position;
+		journeyLength = Vector3.Distance(startPosition, target);
 			}
 			RunObj();
 			}else{
@@ -118,7 +118,7 @@ public class RotationSkillcontroller : MonoBehaviour {
 		if(fracJourney >= 1.0f){
 			hasSkillRotate = true;
 		}else{
-		this.transform.position = Vector3.Lerp(t, target, fracJourney);
+		this.transform.position = Vector3.Lerp(startPosition, target, fracJourney);
 		}
 	}
 
