@@ -17,10 +17,9 @@ public class ControlExitButton : MonoBehaviour
 
     void Update()
     {
-        float currentTime = Time.time;
         // The player is only replaced 0.25 seconds after the touch, giving the resume step time to
         // run first.
-        if(currentTime -lastTime >0.25f && hasQuit)
+        if(Time.time -lastTime >0.25f && hasQuit)
         {
             // Clearing hasQuit first means the respawn happens once per touch.
             hasQuit = false;

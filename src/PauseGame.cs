@@ -38,9 +38,8 @@ public class PauseGame : MonoBehaviour
         // After OnGameOver, taps, the m key and timeScale changes are all ignored.
         if(!this.checkGameOver){
             int i = 0;
-			int j = Input.touchCount;
 
-			while(i < j){
+			while(i < Input.touchCount){
 				this.touch = Input.GetTouch(i);
 				if(this.touch.phase == TouchPhase.Began){
 					// Each touch that begins on the texture toggles once, so two such touches in
